@@ -1748,8 +1748,8 @@ namespace CAN_GUI
         }
 
         /// <summary>
-        /// Stops periodic sending, the reader and the port, then ends the application whether or
-        /// not that succeeded.
+        /// Stops periodic sending, the reader and the port. The application ends as the main
+        /// window closes; calling Application.Exit here would raise FormClosing again.
         /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1761,12 +1761,11 @@ namespace CAN_GUI
                 }
                 timer1.Stop();
                 // Before any connect, Thread1 is null. The exception lands in the catch and skips
-                // CAN_Close as well, and Application.Exit still runs.
+                // CAN_Close as well, and the window still closes.
                 Thread1.Abort();
                 CAN_Close(handle);
             }
             catch { ;}
-            Application.Exit();
         }
 
         private void connectToolStripMenuItem_Click(object sender, EventArgs e)
