@@ -1,0 +1,102 @@
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CAN_GUI.Tests
+{
+    public class WindowTests
+    {
+        [Fact]
+        public void OpensWithTheDefaultTransmitRow()
+        {
+            using (var gui = new Gui())
+            {
+                var row = gui.Tx.Items[0];
+                Assert.Single(gui.Tx.Items);
+                Assert.Equal("000", row.Text);
+                Assert.Equal("8", row.SubItems[1].Text);
+                Assert.Equal("00   00   00   00   00   00   00   00", row.SubItems[2].Text.TrimEnd());
+            }
+        }
+
+        [Fact]
+        public void ClosingStopsTheReaderAndClosesTheAdapter()
+        {
+            var gui = new Gui();
+            gui.Connect();
+            var reader = Gui.Field<Thread>(gui.Form, "Thread1");
+            gui.Form.Close();
+            Assert.True(reader.Join(2000));
+            Assert.True(Form1.CAN_Status(gui.Form.handle) < 0);
+            gui.Form.Dispose();
+        }
+
+        [Fact]
+        public void SettingsOkStoresTheValuesAndCancelLeavesThem()
+        {
+            using (var gui = new Gui())
+            {
+                Gui.Modal(() => gui.Menu("settingsToolStripMenuItem"), d =>
+                {
+                    var s = (Setting)d;
+                    s.DevicecomboBox.Text = "ttyUSB0";
+                    s.CANbaudcomboBox.Text = "500";
+                    ((CheckBox)s.Controls["LoopBack"]).Checked = true;
+                    s.Timestamp.Checked = false;
+                    s.Controls["OK"].Select();
+                    ((Button)s.Controls["OK"]).PerformClick();
+                });
+                Assert.Equal(("ttyUSB0", "500", 2u, 0), (gui.Form.ComPort, gui.Form.szBitrate, gui.Form.mode, gui.Form.flag));
+
+                var shown = new bool[4];
+                Gui.Modal(() => gui.Menu("settingsToolStripMenuItem"), d =>
+                {
+                    var s = (Setting)d;
+                    var loopBack = (CheckBox)s.Controls["LoopBack"];
+                    shown[0] = s.DevicecomboBox.Text == "ttyUSB0" && s.CANbaudcomboBox.Text == "500" && !s.Timestamp.Checked;
+                    shown[1] = loopBack.Checked && !s.ListenOnly.Enabled;
+                    loopBack.Checked = false;
+                    s.ListenOnly.Checked = true;
+                    shown[2] = !loopBack.Enabled;
+                    s.DevicecomboBox.Text = "other";
+                    ((Button)s.Controls["Cancel"]).PerformClick();
+                    shown[3] = true;
+                });
+                Assert.Equal(new[] { true, true, true, true }, shown);
+                Assert.Equal(("ttyUSB0", 2u), (gui.Form.ComPort, gui.Form.mode));
+            }
+        }
+
+        [Fact]
+        public void ConnectShowsTheAdapterInTheStatusBarAndEnablesTheEditor()
+        {
+            using (var gui = new Gui())
+            {
+                gui.Connect("COM7");
+                Assert.Equal("COM7 Connected to 1000Kbit/s", gui.Status("ConnectLabel"));
+                Assert.Equal("Mode:LoopBack", gui.Status("ModeLabel"));
+                Assert.Equal("Firmware:STUB-1.0", gui.Status("VersionLabel"));
+                Assert.Equal("SN:COM7", gui.Status("SNLabel"));
+                Assert.Equal("Filter:Off", gui.Status("FilterLabel"));
+                Assert.True(gui.Get<TextBox>("IDtextBox").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ConnectWithoutAPortShowsTheMessageAndStaysDisconnected()
+        {
+            using (var gui = new Gui())
+            {
+                string message = null;
+                Gui.Modal(() => gui.Connect(""), d =>
+                {
+                    message = Gui.Field<string>(d, "msgbox_text");
+                    d.Close();
+                });
+                Assert.Equal("No such port or port is occupied by other program", message);
+                Assert.Equal("Not Connect", gui.Status("ConnectLabel"));
+                Assert.False(gui.Get<TextBox>("IDtextBox").Enabled);
+            }
+        }
+    }
+}
