@@ -423,22 +423,11 @@ namespace CAN_GUI
                 Timer.RemoveAt(sindex);
                 listView2.Items[sindex].Remove();
                 // Removal shifts every later row down by one, and a timer's Tag is its row index,
-                // so the timers are tagged again here. This runs only while SendAll is disabled.
-                if (!this.SendAll.Enabled)
+                // so every timer is tagged again here. Running timers keep their own period and
+                // stopped ones stay stopped.
+                for (int i = 0; i < Timer.Count; i++)
                 {
-                    for (int i = 0; i < Timer.Count; i++)
-                    {
-                        if (WritePeriod[i] == 0)
-                        {
-                            Timer[i].Stop();
-                        }
-                        else
-                        {
-                            Timer[i].Tag = i;
-                            Timer[i].Start();
-                        }
-
-                    }
+                    Timer[i].Tag = i;
                 }
 
                 // After deleting the last row, the highlight moves to the new last row. Once the

@@ -98,5 +98,62 @@ namespace CAN_GUI.Tests
                 Assert.False(gui.Get<TextBox>("IDtextBox").Enabled);
             }
         }
+        [Fact]
+        public void DisconnectResetsTheLabelsAndDisablesTheEditor()
+        {
+            using (var gui = new Gui())
+            {
+                gui.Connect();
+                gui.Menu("disconnectToolStripMenuItem");
+                Assert.Equal("Not Connect|Mode:|Firmware:|SN:|Filter:", string.Join("|", gui.Status("ConnectLabel"),
+                    gui.Status("ModeLabel"), gui.Status("VersionLabel"), gui.Status("SNLabel"), gui.Status("FilterLabel")));
+                Assert.False(gui.Get<TextBox>("IDtextBox").Enabled);
+                Assert.True(gui.Form.MainMenuStrip.Items["connectToolStripMenuItem"].Enabled);
+                Assert.True(Form1.CAN_Status(gui.Form.handle) < 0);
+            }
+        }
+
+        [Fact]
+        public void StatusButtonShowsTheAdapterStatus()
+        {
+            using (var gui = new Gui())
+            {
+                gui.Connect();
+                gui.Click("Statusbutton");
+                Assert.Equal("Status:LEC_NO", gui.Status("StatusLabel"));
+                gui.Click("SingleShot");
+                gui.Click("Statusbutton");
+                Assert.Equal("Status:Normal", gui.Status("StatusLabel"));
+            }
+        }
+
+        [Fact]
+        public void ResetZeroesTheTransmitCountsAndEmptiesTheReceiveList()
+        {
+            using (var gui = new Gui())
+            {
+                gui.Connect();
+                gui.Click("SingleShot");
+                Assert.True(Gui.Pump(() => gui.RxRow("000") != null));
+                gui.Menu("resetToolStripMenuItem");
+                Assert.Equal("0", gui.Tx.Items[0].SubItems[4].Text);
+                Assert.Empty(gui.Rx.Items);
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheTitleAndVersion()
+        {
+            using (var gui = new Gui())
+            {
+                string text = null;
+                Gui.Modal(() => gui.Menu("aboutToolStripMenuItem"), d =>
+                {
+                    text = ((information)d).Info.Text;
+                    ((Button)d.Controls["OK"]).PerformClick();
+                });
+                Assert.Equal(gui.Form.Text + "\r\nVersion 1.0.0.0", text);
+            }
+        }
     }
 }
