@@ -1573,9 +1573,9 @@ namespace CAN_GUI
                 listView2.Items.Clear();
 
                 StreamReader sr = new StreamReader(dlg1.FileName);
-                // Lines are split on CRLF, the newline StreamWriter writes on Windows, and blank
-                // lines are dropped.
-                var contentarray = sr.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                // Lines are split on CRLF or LF, the newlines StreamWriter writes on Windows and on
+                // other systems, and blank lines are dropped.
+                var contentarray = sr.ReadToEnd().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 int messagecount = (contentarray.Count() - 2) / 5;
                 for (int h = 0; h < messagecount; h++)
                 {
@@ -1586,7 +1586,8 @@ namespace CAN_GUI
                     msg.Flags = 0x00000000;
                     var contentid = contentarray[5 * h + 1].Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
                     var contentdlc = contentarray[5 * h + 2].Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
-                    var contentdata = contentarray[5 * h + 3].Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
+                    // A data row with DLC 0 has nothing after its "=", which stays an empty element.
+                    var contentdata = contentarray[5 * h + 3].Split(new string[] { "=" }, StringSplitOptions.None);
                     var contentflags = contentarray[5 * h + 4].Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
                     var contentperiod = contentarray[5 * h + 5].Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -1630,7 +1631,8 @@ namespace CAN_GUI
                     WriteCount.Add(0);
                     WritePeriod.Add(period);
                     timer.Tick += new EventHandler(OnTimedEvent);
-                    timer.Interval = period;
+                    // A Forms Timer rejects an Interval below 1, and period 0 means not periodic.
+                    if (period > 0) { timer.Interval = period; }
                     Timer.Add(timer);
 
                     string id = "";
@@ -1898,6 +1900,7 @@ namespace CAN_GUI
             // Receive rows and counts are emptied. The next frame of any Id is treated as new and
             // checked again against the range filter.
             ReadCount.RemoveRange(0, ReadCount.Count);
+            ReadPeriod.RemoveRange(0, ReadPeriod.Count);
             ReadMsgsList.RemoveRange(0, ReadMsgsList.Count);
             listView1.Items.Clear();
             listView1.Update();

@@ -28,7 +28,11 @@ namespace CAN_GUI.Tests
 
         public void Click(string button) => Get<Button>(button).PerformClick();
 
-        public void Menu(string item) => Form.MainMenuStrip.Items.Find(item, true)[0].PerformClick();
+        public void Menu(string item) => Find(Form.MainMenuStrip.Items, item).PerformClick();
+
+        static ToolStripItem Find(ToolStripItemCollection items, string name) => items.Cast<ToolStripItem>()
+            .Select(i => i.Name == name ? i : (i as ToolStripMenuItem)?.DropDownItems.Count > 0 ? Find(((ToolStripMenuItem)i).DropDownItems, name) : null)
+            .FirstOrDefault(i => i != null);
 
         public string Status(string label) => Get<StatusStrip>("statusStrip1").Items[label].Text;
 
@@ -49,8 +53,15 @@ namespace CAN_GUI.Tests
             return item?.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text).ToArray();
         }
 
-        public static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        /// <summary>A field of the object or of a base class, where the code leaves no other way in.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            for (var type = o.GetType(); ; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null) return (T)field.GetValue(o);
+            }
+        }
 
         /// <summary>Pumps the window's messages until the condition holds or the time is up.</summary>
         public static bool Pump(Func<bool> until, int ms = 3000)
@@ -84,7 +95,7 @@ namespace CAN_GUI.Tests
             timer.Start();
             open();
             timer.Dispose();
-            if (failure != null) throw failure;
+            if (failure != null) throw new InvalidOperationException("in the dialog", failure);
         }
 
         /// <summary>Answers a file dialog with a path, as a user typing it and pressing its button.</summary>
