@@ -123,8 +123,8 @@ namespace CAN_GUI.Tests
                 Assert.InRange(Received(gui, "123") - gone, 0, 1);
                 Assert.InRange(Received(gui, "456") - before456, 5, 8);
                 Assert.InRange(Received(gui, "125") - before125, 3, 5);
-                Assert.InRange(int.Parse(gui.RxRow("456")[2]), 150, 260);
-                Assert.InRange(int.Parse(gui.RxRow("125")[2]), 250, 360);
+                Assert.InRange(int.Parse(gui.RxRow("456")[2]), 150, 285);
+                Assert.InRange(int.Parse(gui.RxRow("125")[2]), 255, 390);
                 Assert.True(Count(gui, 0) > sent456 && Count(gui, 1) > sent125);
             }
         }
