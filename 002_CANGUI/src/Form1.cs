@@ -1243,9 +1243,9 @@ namespace CAN_GUI
             CAN_MSG[] WriteMsgBuf = new CAN_MSG[1];
             try
             {
-                // Tag holds the row index into WriteMsgsList. SendAll_Click, PeriodSent_Click and
-                // Delete_Click set it before starting a timer. A missing Tag or an index past the
-                // end throws here, and the tick is dropped.
+                // Tag holds the row index into WriteMsgsList. SendAll_Click and PeriodSent_Click
+                // set it before starting a timer, and Delete_Click sets it again when rows shift.
+                // A missing Tag or an index past the end throws here, and the tick is dropped.
                 var index = (int)timer.Tag;
                 WriteMsgBuf[0] = WriteMsgsList[index];
                 // Only a return of 1, CAN_ERR_OK, counts as sent.
@@ -1897,7 +1897,7 @@ namespace CAN_GUI
                 listView2.Items[i].SubItems[4].Text = Convert.ToString(WriteCount[i]);
             }
 
-            // Receive rows and counts are emptied. The next frame of any Id is treated as new and
+            // Receive rows, counts and periods are emptied. The next frame of any Id is treated as new and
             // checked again against the range filter.
             ReadCount.RemoveRange(0, ReadCount.Count);
             ReadPeriod.RemoveRange(0, ReadPeriod.Count);
