@@ -81,17 +81,18 @@ namespace CAN_GUI
             DiscretetextBox.Text = form1.DiscreteID;
         }
 
-        private TextBox AddBox(string label, int y)
+        private TextBox AddBox(string name, string label, int y)
         {
-            Label name = new Label();
-            name.AutoSize = true;
-            name.Location = new System.Drawing.Point(24, y + 3);
-            name.Text = label;
+            Label caption = new Label();
+            caption.AutoSize = true;
+            caption.Location = new System.Drawing.Point(24, y + 3);
+            caption.Text = label;
             TextBox box = new TextBox();
             box.Location = new System.Drawing.Point(110, y);
+            box.Name = name;
             box.MaxLength = 8;
             box.Size = new System.Drawing.Size(80, 21);
-            this.Controls.Add(name);
+            this.Controls.Add(caption);
             this.Controls.Add(box);
             return box;
         }
@@ -105,22 +106,17 @@ namespace CAN_GUI
             this.MaskFilter.Name = "MaskFilter";
             this.MaskFilter.Text = "Mask filter";
             this.Controls.Add(this.MaskFilter);
-            this.CodetextBox = this.AddBox("Code", 36);
-            this.CodetextBox.Name = "CodetextBox";
-            this.MasktextBox = this.AddBox("Mask", 62);
-            this.MasktextBox.Name = "MasktextBox";
+            this.CodetextBox = this.AddBox("CodetextBox", "Code", 36);
+            this.MasktextBox = this.AddBox("MasktextBox", "Mask", 62);
             this.RangeFilter = new System.Windows.Forms.CheckBox();
             this.RangeFilter.AutoSize = true;
             this.RangeFilter.Location = new System.Drawing.Point(12, 94);
             this.RangeFilter.Name = "RangeFilter";
             this.RangeFilter.Text = "Range filter";
             this.Controls.Add(this.RangeFilter);
-            this.StarttextBox = this.AddBox("Start ID", 118);
-            this.StarttextBox.Name = "StarttextBox";
-            this.EndtextBox = this.AddBox("End ID", 144);
-            this.EndtextBox.Name = "EndtextBox";
-            this.DiscretetextBox = this.AddBox("Discrete ID", 170);
-            this.DiscretetextBox.Name = "DiscretetextBox";
+            this.StarttextBox = this.AddBox("StarttextBox", "Start ID", 118);
+            this.EndtextBox = this.AddBox("EndtextBox", "End ID", 144);
+            this.DiscretetextBox = this.AddBox("DiscretetextBox", "Discrete ID", 170);
             this.Cancel = new System.Windows.Forms.Button();
             this.Cancel.Location = new System.Drawing.Point(12, 204);
             this.Cancel.Name = "Cancel";

@@ -166,10 +166,12 @@ int CAN_Status(int handle)
 
 int CAN_Version(int handle, char *buf)
 {
-    if (channel(handle) == NULL)
-        return CAN_ERR_NOT_OPEN;
-    strcpy(buf, "STUB-1.0\r\n");
-    return 0;
+    pthread_mutex_lock(&lock);
+    Channel *c = channel(handle);
+    if (c != NULL)
+        strcpy(buf, "STUB-1.0\r\n");
+    pthread_mutex_unlock(&lock);
+    return c == NULL ? CAN_ERR_NOT_OPEN : 0;
 }
 
 int CAN_SN(int handle, char *buf)

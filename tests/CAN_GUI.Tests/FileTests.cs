@@ -62,7 +62,7 @@ namespace CAN_GUI.Tests
                 gui.Click("SingleShot");
                 Gui.Wait(100);
                 gui.Click("SingleShot");
-                Assert.True(Gui.Pump(() => gui.RxRow("123")?[3] == "2"));
+                Assert.True(Gui.Pump(() => gui.Received("123") == 2));
                 string first = NewPath(), second = NewPath();
                 Through(gui, "toolStripMenuItem1", first);
                 var lines = File.ReadAllLines(first);

@@ -53,6 +53,9 @@ namespace CAN_GUI.Tests
             return item?.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text).ToArray();
         }
 
+        /// <summary>How many frames of an Id the Receive list counts; 0 while it has no row.</summary>
+        public int Received(string id) => int.Parse(RxRow(id)?[3] ?? "0");
+
         /// <summary>A field of the object or of a base class, where the code leaves no other way in.</summary>
         public static T Field<T>(object o, string name)
         {

@@ -16,7 +16,7 @@ namespace CAN_GUI.Tests
                 gui.Click("SingleShot");
                 Gui.Wait(100);
                 gui.Click("SingleShot");
-                Assert.True(Gui.Pump(() => gui.RxRow("123")?[3] == "2"));
+                Assert.True(Gui.Pump(() => gui.Received("123") == 2));
                 var row = gui.RxRow("123");
                 Assert.Equal(("8", "5A   00   00   00   00   00   00   00"), (row[0], row[1].TrimEnd()));
                 Assert.InRange(int.Parse(row[2]), 80, 400);

@@ -7,8 +7,6 @@ namespace CAN_GUI.Tests
     {
         static int Count(Gui gui, int row) => int.Parse(gui.Tx.Items[row].SubItems[4].Text);
 
-        static int Received(Gui gui, string id) => int.Parse(gui.RxRow(id)?[3] ?? "0");
-
         /// <summary>Fills the selected row's Id and Period as a user types them.</summary>
         static void Row(Gui gui, string id, string period)
         {
@@ -79,7 +77,7 @@ namespace CAN_GUI.Tests
                 int stopped = Count(gui, 0);
                 Gui.Wait(200);
                 Assert.Equal(stopped, Count(gui, 0));
-                Assert.True(Gui.Pump(() => Received(gui, "123") == stopped));
+                Assert.True(Gui.Pump(() => gui.Received("123") == stopped));
             }
         }
 
@@ -113,16 +111,16 @@ namespace CAN_GUI.Tests
                 gui.Click("Add");
                 Row(gui, "125", "300");
                 gui.Click("SendAll");
-                Assert.True(Gui.Pump(() => Received(gui, "125") >= 2));
+                Assert.True(Gui.Pump(() => gui.Received("125") >= 2));
 
                 gui.Tx.Items[0].Selected = true;
                 gui.Click("Delete");
-                int gone = Received(gui, "123"), before456 = Received(gui, "456"), before125 = Received(gui, "125");
+                int gone = gui.Received("123"), before456 = gui.Received("456"), before125 = gui.Received("125");
                 int sent456 = Count(gui, 0), sent125 = Count(gui, 1);
                 Gui.Wait(1300);
-                Assert.InRange(Received(gui, "123") - gone, 0, 1);
-                Assert.InRange(Received(gui, "456") - before456, 5, 8);
-                Assert.InRange(Received(gui, "125") - before125, 3, 5);
+                Assert.InRange(gui.Received("123") - gone, 0, 1);
+                Assert.InRange(gui.Received("456") - before456, 5, 8);
+                Assert.InRange(gui.Received("125") - before125, 3, 5);
                 Assert.InRange(int.Parse(gui.RxRow("456")[2]), 150, 285);
                 Assert.InRange(int.Parse(gui.RxRow("125")[2]), 255, 390);
                 Assert.True(Count(gui, 0) > sent456 && Count(gui, 1) > sent125);
