@@ -209,10 +209,12 @@ namespace CStestProject
                 {
                     // getting CAN data from device.
                     flag_test_invalid = CAN_Read(handle_A, ref can_recmsg[0]);
-                    // Only a return of exactly 1 prints and leaves the loop; 0 (no message), a
-                    // negative error or a count above 1 all poll again with no delay, so this
-                    // spins forever if no frame arrives.
-                    if (flag_test_invalid == 1) // After open device, excute setting firmware version, exceute writeing test, if you tru to get CAN data, mean return positive value result are happend.!!
+                    // A positive count means a frame was read: it is printed and the loop ends. A
+                    // negative error ends the loop too, so the device is still closed; 0 (no
+                    // message) polls again with no delay, so this spins forever if no frame arrives.
+                    if (flag_test_invalid < 0)
+                        break;
+                    if (flag_test_invalid >= 1) // After open device, excute setting firmware version, exceute writeing test, if you tru to get CAN data, mean return positive value result are happend.!!
                     {
                         // readCnt only keeps the STANDARD bit (0 or 1) and is never read
                         // afterwards.
