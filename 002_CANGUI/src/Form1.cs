@@ -147,7 +147,8 @@ namespace CAN_GUI
         /// <summary>
         /// Receive rows follow the same rule: index i of ReadMsgsList, ReadCount, ReadPeriod and
         /// listView1.Items describe one Id/Flags pair. The reader thread writes these lists, and
-        /// timer1_Tick reads them on the UI thread.
+        /// timer1_Tick reads them on the UI thread. The reader and Reset change them only while
+        /// holding the lock on ReadMsgsList.
         /// </summary>
         List<CAN_MSG> ReadMsgsList = new List<CAN_MSG>();
         List<Int32> ReadCount = new List<Int32>();
@@ -1348,6 +1349,7 @@ namespace CAN_GUI
                 catch { ;}
                 if (Convert.ToInt32(ret) == 1)
                 {
+                    lock (ReadMsgsList)
                     for (int j = 0; j < ReadMsgsList.Count; j++)
                     {
                         // A frame's identity is its Id together with its Flags. The same Id sent
@@ -1392,11 +1394,6 @@ namespace CAN_GUI
 
                         string id = "";
 
-                        // The frame enters ReadMsgsList before its counters and its list view row
-                        // exist. timer1_Tick walks ReadMsgsList by index, so for a moment it can
-                        // reach an index with no row or count yet. Its outer catch ends that pass,
-                        // and the next tick catches up.
-                        ReadMsgsList.Add(ReadMsgBuf[0]);
                         if ((ReadMsgBuf[0].Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_STANDARD | CAN_FLAGS.CAN_FLAGS_EXTENDED)) == (byte)CAN_FLAGS.CAN_FLAGS_EXTENDED)
                         {
                             id = ReadMsgBuf[0].Id.ToString("X").PadLeft(8, '0');
@@ -1428,9 +1425,16 @@ namespace CAN_GUI
                         item.SubItems.Add(str);
                         item.SubItems.Add("0");
                         // ReadCount starts at 1 for the frame just read. The Period column stays 0
-                        // until a second frame with this Id and Flags arrives.
-                        ReadCount.Add(1);
-                        ReadPeriod.Add(0);
+                        // until a second frame with this Id and Flags arrives. The frame enters the
+                        // lists before its list view row exists. timer1_Tick walks ReadMsgsList by
+                        // index, so for a moment it can reach an index with no row yet. Its outer
+                        // catch ends that pass, and the next tick catches up.
+                        lock (ReadMsgsList)
+                        {
+                            ReadMsgsList.Add(ReadMsgBuf[0]);
+                            ReadCount.Add(1);
+                            ReadPeriod.Add(0);
+                        }
                         item.SubItems.Add("1");
                         // Invoke blocks until the UI thread has added the row, so the reader takes
                         // no frames meanwhile.
@@ -1476,7 +1480,8 @@ namespace CAN_GUI
             {
                 try
                 {
-                    listView1.Items.Add(l);
+                    // A Reset while the row waited here has emptied the lists; the row is dropped.
+                    if (listView1.Items.Count < ReadMsgsList.Count) listView1.Items.Add(l);
                 }
                 catch { ;}
 
@@ -1899,9 +1904,12 @@ namespace CAN_GUI
 
             // Receive rows, counts and periods are emptied. The next frame of any Id is treated as new and
             // checked again against the range filter.
-            ReadCount.RemoveRange(0, ReadCount.Count);
-            ReadPeriod.RemoveRange(0, ReadPeriod.Count);
-            ReadMsgsList.RemoveRange(0, ReadMsgsList.Count);
+            lock (ReadMsgsList)
+            {
+                ReadCount.RemoveRange(0, ReadCount.Count);
+                ReadPeriod.RemoveRange(0, ReadPeriod.Count);
+                ReadMsgsList.RemoveRange(0, ReadMsgsList.Count);
+            }
             listView1.Items.Clear();
             listView1.Update();
             listView2.Update();

@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -138,6 +140,22 @@ namespace CAN_GUI.Tests
                 gui.Menu("resetToolStripMenuItem");
                 Assert.Equal("0", gui.Tx.Items[0].SubItems[4].Text);
                 Assert.Empty(gui.Rx.Items);
+
+                // Each new Id reaches the reader, which adds it to the lists and waits for the
+                // window to add its row while Reset empties the lists.
+                var frame = new[] { new Form1.CAN_MSG { Flags = 0x01, Size = 1, Data = new byte[8] } };
+                for (uint id = 1; id <= 100; id++)
+                {
+                    frame[0].Id = id;
+                    Form1.CAN_Write(gui.Form.handle, frame);
+                    Thread.Sleep(5);
+                    gui.Menu("resetToolStripMenuItem");
+                    Application.DoEvents();
+                }
+                Gui.Wait(300);
+                int rows = gui.Rx.Items.Count;
+                Assert.Equal(new[] { rows, rows, rows }, new[] { "ReadMsgsList", "ReadCount", "ReadPeriod" }
+                    .Select(list => Gui.Field<ICollection>(gui.Form, list).Count));
             }
         }
 
