@@ -1358,10 +1358,11 @@ namespace CAN_GUI
                         {
                             num = 1;
                             ReadCount[j]++;
-                            // The UInt16 stamps are promoted to int before subtracting, so a stamp
-                            // of 1500 after one of 1000 stores 500. The matched entry is then
-                            // replaced, and the next period is measured from this frame.
-                            ReadPeriod[j] = ReadMsgBuf[0].TimeStamp - ReadMsgsList[j].TimeStamp;
+                            // The difference is taken modulo 2^16, so a stamp of 1500 after one of
+                            // 1000 stores 500, and so does 464 after 65500 when the stamp wraps.
+                            // The matched entry is then replaced, and the next period is measured
+                            // from this frame.
+                            ReadPeriod[j] = (UInt16)(ReadMsgBuf[0].TimeStamp - ReadMsgsList[j].TimeStamp);
                             ReadMsgsList[j] = ReadMsgBuf[0];
                             break;
                         }
