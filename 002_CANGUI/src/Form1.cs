@@ -1582,6 +1582,7 @@ namespace CAN_GUI
                 // Lines are split on CRLF or LF, the newlines StreamWriter writes on Windows and on
                 // other systems, and blank lines are dropped.
                 var contentarray = sr.ReadToEnd().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                sr.Close();
                 int messagecount = (contentarray.Count() - 2) / 5;
                 for (int h = 0; h < messagecount; h++)
                 {
