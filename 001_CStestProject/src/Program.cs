@@ -141,7 +141,6 @@ namespace CStestProject
             // nothing else on the bus.
             uint Mode = LoopBack;           // normal: Normal Mode / ListenOnly: Listen Only Mode. LoopBack: LoopBack Mode	
             int handle_A = -1, flag_test_invalid = 0;
-            int readCnt = 0;
             // Created with default capacity; CAN_Version writes the version text into it.
             System.Text.StringBuilder buffer = new StringBuilder();
 
@@ -156,7 +155,7 @@ namespace CStestProject
             //Test sending out the message (all available messages can be sent at the sime time, by defining the CAN_MSG msgBuf [10])
             msgBuf[0].Flags = CAN_FLAGS_EXTENDED;
             // 0x12345678 fits in 29 bits (maximum 0x1FFFFFFF), as an extended identifier requires.
-            msgBuf[0].Id = (uint)0x12345678;
+            msgBuf[0].Id = 0x12345678;
             // Size is the DLC; at most 8, since Data holds only 8 bytes.
             msgBuf[0].Size = 8;
             msgBuf[0].Data[0] = 0x11;
@@ -216,9 +215,6 @@ namespace CStestProject
                         break;
                     if (flag_test_invalid >= 1) // After open device, excute setting firmware version, exceute writeing test, if you tru to get CAN data, mean return positive value result are happend.!!
                     {
-                        // readCnt only keeps the STANDARD bit (0 or 1) and is never read
-                        // afterwards.
-                        readCnt = (can_recmsg[0].Flags & CAN_FLAGS_STANDARD);			    //CAN id type
                         Console.Write("Read ID={0:X}, Type={1}, DLC={2}, FrameType={3}, Data=", can_recmsg[0].Id,
                             (can_recmsg[0].Flags & CAN_FLAGS_STANDARD) == 1 ? "STD" : "EXT",
                             can_recmsg[0].Size,

@@ -786,10 +786,9 @@ namespace CAN_GUI
                     msg.Data[0] = Convert.ToByte(Convert.ToUInt32(Data1textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -819,10 +818,9 @@ namespace CAN_GUI
                     msg.Data[1] = Convert.ToByte(Convert.ToUInt32(Data2textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -847,10 +845,9 @@ namespace CAN_GUI
                     msg.Data[2] = Convert.ToByte(Convert.ToUInt32(Data3textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -875,10 +872,9 @@ namespace CAN_GUI
                     msg.Data[3] = Convert.ToByte(Convert.ToUInt32(Data4textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -903,10 +899,9 @@ namespace CAN_GUI
                     msg.Data[4] = Convert.ToByte(Convert.ToUInt32(Data5textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -931,10 +926,9 @@ namespace CAN_GUI
                     msg.Data[5] = Convert.ToByte(Convert.ToUInt32(Data6textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -959,10 +953,9 @@ namespace CAN_GUI
                     msg.Data[6] = Convert.ToByte(Convert.ToUInt32(Data7textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -987,10 +980,9 @@ namespace CAN_GUI
                     msg.Data[7] = Convert.ToByte(Convert.ToUInt32(Data8textBox.Text, 16));
                     WriteMsgsList[sindex] = msg;
                     string str = "";
-                    string str1;
                     for (int j = 0; j < msg.Size; j++)
                     {
-                        str += string.Format("{0}   ", str1 = msg.Data[j].ToString("X").PadLeft(2, '0'));
+                        str += string.Format("{0}   ", msg.Data[j].ToString("X").PadLeft(2, '0'));
                     }
                     listView2.Items[sindex].SubItems[2].Text = str;
                     listView2.Update();
@@ -1019,7 +1011,7 @@ namespace CAN_GUI
                     // An RTR row carries no data here. Size is set to 0, and the data boxes stay
                     // hidden while the box is checked.
                     msg.Size = 0;
-                    msg.Flags |= Convert.ToByte((byte)CAN_FLAGS.CAN_FLAGS_REMOTE);
+                    msg.Flags |= Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE);
                     listView2.Items[sindex].SubItems[2].Text = "RTR";
                     DLCtextBox.Enabled = false;
                     Data1textBox.Hide();
@@ -1174,7 +1166,7 @@ namespace CAN_GUI
                     // IDtextBox_TextChanged, which stores the same Id.
                     IDtextBox.Text = IDtextBox.Text.PadLeft(8, '0');
                     listView2.Items[sindex].SubItems[0].Text = WriteMsgsList[sindex].Id.ToString("X").PadLeft(8, '0');
-                    msg.Flags |= Convert.ToByte((byte)CAN_FLAGS.CAN_FLAGS_EXTENDED);
+                    msg.Flags |= Convert.ToByte(CAN_FLAGS.CAN_FLAGS_EXTENDED);
                     IDtextBox.MaxLength = 8;
                 }
 
@@ -1185,7 +1177,7 @@ namespace CAN_GUI
                     msg.Id = msg.Id & 0x00000FFF;
                     IDtextBox.Text = msg.Id.ToString("X").PadLeft(3, '0');
                     listView2.Items[sindex].SubItems[0].Text = msg.Id.ToString("X").PadLeft(3, '0');
-                    msg.Flags |= Convert.ToByte((byte)CAN_FLAGS.CAN_FLAGS_STANDARD);
+                    msg.Flags |= Convert.ToByte(CAN_FLAGS.CAN_FLAGS_STANDARD);
                     IDtextBox.MaxLength = 3;
                 }
 
@@ -1347,7 +1339,7 @@ namespace CAN_GUI
                     ret = (byte)CAN_Read(handle, ref ReadMsgBuf[0]);
                 }
                 catch { ;}
-                if (Convert.ToInt32(ret) == 1)
+                if (ret == 1)
                 {
                     lock (ReadMsgsList)
                     for (int j = 0; j < ReadMsgsList.Count; j++)
@@ -1607,7 +1599,7 @@ namespace CAN_GUI
                     if (scmp.Compare(contentdata[1], "RTR") == 0) { msg.Flags |= Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE); }
                     //id file exceed FFFFFFFF will crash!
 
-                    if ((Convert.ToByte(msg.Flags) & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                    if ((msg.Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                     {
                         for (int i = 0; i < 8; i++)
                         {
@@ -1656,7 +1648,7 @@ namespace CAN_GUI
 
                     item.SubItems.Add(Convert.ToString(msg.Size));
                     string str = "";
-                    if ((Convert.ToByte(msg.Flags) & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                    if ((msg.Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                     {
                         str = "RTR";
                     }
