@@ -216,7 +216,7 @@ namespace CStestProject
                     if (flag_test_invalid >= 1) // After open device, excute setting firmware version, exceute writeing test, if you tru to get CAN data, mean return positive value result are happend.!!
                     {
                         Console.Write("Read ID={0:X}, Type={1}, DLC={2}, FrameType={3}, Data=", can_recmsg[0].Id,
-                            (can_recmsg[0].Flags & CAN_FLAGS_STANDARD) == 1 ? "STD" : "EXT",
+                            (can_recmsg[0].Flags & CAN_FLAGS_STANDARD) == CAN_FLAGS_STANDARD ? "STD" : "EXT",
                             can_recmsg[0].Size,
                             (can_recmsg[0].Flags & CAN_FLAGS_REMOTE) != 0 ? "REMOTE"  : "DATA");
                         // Size comes from the device; a value above 8 would index past Data and

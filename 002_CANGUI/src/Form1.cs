@@ -15,7 +15,7 @@ namespace CAN_GUI
     {
         #region CAN API
         /// <summary>
-        /// Success is 1 and failures are negative; callers below compare against 1 directly.
+        /// Success is 1 and failures are negative; callers below compare against CAN_ERR_OK.
         /// </summary>
         public enum CAN_ERRORS : int
         {
@@ -130,7 +130,7 @@ namespace CAN_GUI
         public string acceptance_code = "00000000";
         public string acceptance_mask = "00000000";
         public string ComPort = "";
-        public int flag = 1;
+        public int flag = (int)CAN_TIMESTAMP.CAN_TIMESTAMP_ON;
 
 
 
@@ -486,14 +486,14 @@ namespace CAN_GUI
                 item.SubItems.Add(Convert.ToString(writemsg.Size));
 
                 string str = "";
-                if ((writemsg.Flags & (0x04)) != (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                if ((writemsg.Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) != (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                 {
                     for (int i = 0; i < writemsg.Size; i++)
                     {
                         str += string.Format("{0}   ", writemsg.Data[i].ToString("X").PadLeft(2, '0'));
                     }
                 }
-                else if ((writemsg.Flags & (0x04)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                else if ((writemsg.Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                 {
                     str = "RTR";
                 }
@@ -1241,8 +1241,8 @@ namespace CAN_GUI
                 // A missing Tag or an index past the end throws here, and the tick is dropped.
                 var index = (int)timer.Tag;
                 WriteMsgBuf[0] = WriteMsgsList[index];
-                // Only a return of 1, CAN_ERR_OK, counts as sent.
-                if (CAN_Write(handle, WriteMsgBuf) == 1)
+                // Only a return of CAN_ERR_OK counts as sent.
+                if (CAN_Write(handle, WriteMsgBuf) == (int)CAN_ERRORS.CAN_ERR_OK)
                 {
                     WriteCount[index] += 1;
                     listView2.Items[index].SubItems[4].Text = Convert.ToString(WriteCount[index]);
@@ -1275,14 +1275,14 @@ namespace CAN_GUI
                         }
 
                         string str = "";
-                        if ((ReadMsgsList[i].Flags & (0x04)) != (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                        if ((ReadMsgsList[i].Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) != (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                         {
                             for (int j = 0; j < ReadMsgsList[i].Size; j++)
                             {
                                 str += string.Format("{0}   ", ReadMsgsList[i].Data[j].ToString("X").PadLeft(2, '0'));
                             }
                         }
-                        else if ((ReadMsgsList[i].Flags & (0x04)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                        else if ((ReadMsgsList[i].Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                         {
                             str = "RTR";
                         }
@@ -1339,7 +1339,7 @@ namespace CAN_GUI
                     ret = (byte)CAN_Read(handle, ref ReadMsgBuf[0]);
                 }
                 catch { ;}
-                if (ret == 1)
+                if (ret == (int)CAN_ERRORS.CAN_ERR_OK)
                 {
                     lock (ReadMsgsList)
                     for (int j = 0; j < ReadMsgsList.Count; j++)
@@ -1402,14 +1402,14 @@ namespace CAN_GUI
                         item.SubItems.Add(Convert.ToString(ReadMsgBuf[0].Size));
 
                         string str = "";
-                        if ((ReadMsgBuf[0].Flags & (0x04)) != (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                        if ((ReadMsgBuf[0].Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) != (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                         {
                             for (int j = 0; j < ReadMsgBuf[0].Size; j++)
                             {
                                 str += string.Format("{0}   ", ReadMsgBuf[0].Data[j].ToString("X").PadLeft(2, '0'));
                             }
                         }
-                        else if ((ReadMsgBuf[0].Flags & (0x04)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
+                        else if ((ReadMsgBuf[0].Flags & Convert.ToByte(CAN_FLAGS.CAN_FLAGS_REMOTE)) == (byte)CAN_FLAGS.CAN_FLAGS_REMOTE)
                         {
                             str = "RTR";
                         }

@@ -51,26 +51,26 @@ namespace CAN_GUI
             form1.szBitrate = this.CANbaudcomboBox.Text;
             if (Timestamp.Checked == true)
             {
-                form1.flag = 1;
+                form1.flag = (int)Form1.CAN_TIMESTAMP.CAN_TIMESTAMP_ON;
             }
             else if (Timestamp.Checked == false)
             {
-                form1.flag = 0;
+                form1.flag = (int)Form1.CAN_TIMESTAMP.CAN_TIMESTAMP_OFF;
             }
             
-            // ListenOnly is tested first, so mode is 0 for neither, 1 for listen-only and 2 for
-            // loopback.
+            // ListenOnly is tested first, so mode is Normal for neither, and ListenOnly or LoopBack
+            // for the one checked.
             if (ListenOnly.Checked == true)
             {
-                form1.mode = 1u;
+                form1.mode = (uint)Form1.CAN_MODE.ListenOnly;
             }
             else if (LoopBack.Checked == true)
             {
-                form1.mode = 2u;
+                form1.mode = (uint)Form1.CAN_MODE.LoopBack;
             }
             else
             {
-                form1.mode = 0u;
+                form1.mode = (uint)Form1.CAN_MODE.Normal;
             }
 
             // Only OK writes back to form1, so Cancel leaves its values unchanged.
@@ -113,19 +113,19 @@ namespace CAN_GUI
         {
             this.DevicecomboBox.Text = form1.ComPort;
             this.CANbaudcomboBox.Text = form1.szBitrate;
-            if (form1.mode == 1u)
+            if (form1.mode == (uint)Form1.CAN_MODE.ListenOnly)
             {
                 // Checking this raises ListenOnly_CheckedChanged, which disables LoopBack, so the
                 // two modes stay exclusive for restored values too.
                 ListenOnly.Checked = true;
             }
-            else if (form1.mode == 2u)
+            else if (form1.mode == (uint)Form1.CAN_MODE.LoopBack)
             {
                 LoopBack.Checked = true;
             }
 
-            // Any flag other than 1 leaves Timestamp unchecked.
-            if (form1.flag == 1)
+            // Any flag other than CAN_TIMESTAMP_ON leaves Timestamp unchecked.
+            if (form1.flag == (int)Form1.CAN_TIMESTAMP.CAN_TIMESTAMP_ON)
             {
                 Timestamp.Checked = true;
             }
