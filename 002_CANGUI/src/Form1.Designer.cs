@@ -21,7 +21,7 @@ namespace CAN_GUI
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.File = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveRxToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.開啟OToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.儲存SToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -118,7 +118,7 @@ namespace CAN_GUI
             // File
             // 
             this.File.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.saveRxToolStripMenuItem,
             this.toolStripSeparator1,
             this.開啟OToolStripMenuItem,
             this.儲存SToolStripMenuItem,
@@ -129,12 +129,12 @@ namespace CAN_GUI
             this.File.Size = new System.Drawing.Size(62, 28);
             this.File.Text = "File";
             // 
-            // toolStripMenuItem1
+            // saveRxToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(164, 22);
-            this.toolStripMenuItem1.Text = "Save Rx";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.saveRxToolStripMenuItem.Name = "saveRxToolStripMenuItem";
+            this.saveRxToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
+            this.saveRxToolStripMenuItem.Text = "Save Rx";
+            this.saveRxToolStripMenuItem.Click += new System.EventHandler(this.saveRxToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -831,7 +831,7 @@ namespace CAN_GUI
         private System.Windows.Forms.Button Statusbutton;
         public System.Windows.Forms.ToolStripMenuItem File;
         private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem saveRxToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem connectToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem disconnectToolStripMenuItem;

@@ -251,7 +251,7 @@ namespace CAN_GUI
             fm1.StartPosition = FormStartPosition.CenterParent;
             fm1.ShowDialog();
         }
-        private byte Flags;
+        private byte status;
         private byte ret;
         private Thread Thread1;
 
@@ -263,19 +263,19 @@ namespace CAN_GUI
             string name = "";
             try
             {
-                // The int result is cut to a byte and kept in the Flags field. If the call throws,
+                // The int result is cut to a byte and kept in the status field. If the call throws,
                 // the previous value is shown again.
-                Flags = (byte)CAN_Status(handle);
+                status = (byte)CAN_Status(handle);
             }
             catch { ;}
 
-            if (Convert.ToInt32(Flags) > -1)
+            if (Convert.ToInt32(status) > -1)
             {
 
                 // The whole status byte is matched against single values. A byte with more than
                 // one condition set, such as 0x20 together with 0x03, matches no case, and the
                 // label shows "Status:" with nothing after it.
-                switch (Flags)
+                switch (status)
                 {
                     case (byte)CAN_STATUS.CAN_STATUS_LEC_NO:
                         name = "LEC_NO";
@@ -1690,7 +1690,7 @@ namespace CAN_GUI
 
 
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void saveRxToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
             int i;

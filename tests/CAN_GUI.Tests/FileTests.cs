@@ -64,7 +64,7 @@ namespace CAN_GUI.Tests
                 gui.Click("SingleShot");
                 Assert.True(Gui.Pump(() => gui.Received("123") == 2));
                 string first = NewPath(), second = NewPath();
-                Through(gui, "toolStripMenuItem1", first);
+                Through(gui, "saveRxToolStripMenuItem", first);
                 var lines = File.ReadAllLines(first);
                 Assert.Equal(new[] { "[RxList]", "Message0Id=123", "Message0DLC=8" }, lines.Take(3));
                 Assert.Equal(("Message0Period=" + gui.RxRow("123")[2], "Message0Count=2", "Message1Id=-1"), (lines[5], lines[6], lines[7]));
@@ -73,7 +73,7 @@ namespace CAN_GUI.Tests
                 gui.Type("IDtextBox", "456");
                 gui.Click("SingleShot");
                 Assert.True(Gui.Pump(() => gui.RxRow("456") != null));
-                Through(gui, "toolStripMenuItem1", second);
+                Through(gui, "saveRxToolStripMenuItem", second);
                 lines = File.ReadAllLines(second);
                 Assert.Equal(("Message0Id=456", "Message0Period=0", "Message0Count=1"), (lines[1], lines[5], lines[6]));
             }
